@@ -36,7 +36,7 @@ namespace Integration.Fornecedores.Correos2
 
                     // An absolute resource URL takes the place of the client's base URL, so this
                     // address is the one actually called.
-                    var clientRequest = new RestRequest("https://www.cexpr.es/wspsc/apiRestSeguimientoEnviosk8s/json/seguimientoEnvio", Method.Post);
+                    var clientRequest = new RestRequest(Helper.TrackingURL(), Method.Post);
                     clientRequest.RequestFormat = DataFormat.Json;
                     clientRequest.AddHeader("Content-Type", "application/json");
                     // model is already a JSON string, so AddBody sends that text as the body
@@ -131,7 +131,7 @@ namespace Integration.Fornecedores.Correos2
                     var client = new RestClient(Helpers.Helper.BookingURL());
                     client.Authenticator = new HttpBasicAuthenticator("YOUR_USERNAME", "YOUR_PASSWORD");
 
-                    var clientRequest = new RestRequest("https://www.cexpr.es/wspsc/apiRestSeguimientoEnviosk8s/json/seguimientoEnvio", Method.Post);
+                    var clientRequest = new RestRequest(Helper.TrackingURL(), Method.Post);
                     clientRequest.RequestFormat = DataFormat.Json;
                     clientRequest.AddHeader("Content-Type", "application/json");
                     clientRequest.AddBody(model);

@@ -29,11 +29,12 @@ namespace Integration.Fornecedores.Correos2.Helpers
         }
 
         /// <summary>
-        /// Also passed whole as the request resource, so this value is the address actually used.
+        /// Also passed whole as the request resource, so this value is the address actually used;
+        /// the environment variable CORREOS_TRACKING_URL takes its place when set.
         /// </summary>
         public static string TrackingURL()
         {
-            return "https://www.cexpr.es/wspsc/apiRestSeguimientoEnviosk8s/json/seguimientoEnvio";
+            return System.Environment.GetEnvironmentVariable("CORREOS_TRACKING_URL") ?? "https://www.cexpr.es/wspsc/apiRestSeguimientoEnviosk8s/json/seguimientoEnvio";
         }
 
         public static string BookingURL()
