@@ -31,7 +31,7 @@ namespace Integration.Fornecedores.Correos2
                 var model = JsonConvert.SerializeObject(request);
                 try
                 {
-                    var client = new RestClient(Helper.TrackingURL());
+                    using var client = new RestClient(Helper.TrackingURL());
                     client.Authenticator = new HttpBasicAuthenticator("YOUR_USERNAME", "YOUR_PASSWORD");
 
                     // An absolute resource URL takes the place of the client's base URL, so this
@@ -128,7 +128,7 @@ namespace Integration.Fornecedores.Correos2
                 {
                     // The absolute resource URL below overrides this base address, so the tracking
                     // service is the one called.
-                    var client = new RestClient(Helpers.Helper.BookingURL());
+                    using var client = new RestClient(Helpers.Helper.BookingURL());
                     client.Authenticator = new HttpBasicAuthenticator("YOUR_USERNAME", "YOUR_PASSWORD");
 
                     var clientRequest = new RestRequest(Helper.TrackingURL(), Method.Post);
