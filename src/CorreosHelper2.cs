@@ -61,11 +61,11 @@ namespace Integration.Fornecedores.Correos2
                             // gives 25 Mar 2024 14:30:05. The input must match the pattern
                             // exactly; otherwise FormatException skips the remaining statuses of
                             // this consignment, but records already added stay in the list.
-                            var Estado = DateTime.ParseExact(des.estadoEnvios[i].fechaEstado + des.estadoEnvios[i].horaEstado, "ddMMyyyyHHmmss",
+                            var data = DateTime.ParseExact(des.estadoEnvios[i].fechaEstado + des.estadoEnvios[i].horaEstado, "ddMMyyyyHHmmss",
                                                                CultureInfo.InvariantCulture);
                             Carta_Porte_Estado cpe = new Carta_Porte_Estado();
                             cpe.Carta_Porte = cp;
-                            cpe.Data = Estado;
+                            cpe.Data = data;
                             cpe.Estado = des.estadoEnvios[i].codEstado;
 
                             Estados.Add(cpe);
