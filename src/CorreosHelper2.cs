@@ -106,8 +106,7 @@ namespace Integration.Fornecedores.Correos2
         {
             try
             {
-                string username = "Teste";
-                Console.WriteLine(username);
+                Console.WriteLine("Teste");
             }
             catch (Exception ex)
             {
@@ -128,7 +127,7 @@ namespace Integration.Fornecedores.Correos2
                 {
                     // The absolute resource URL below overrides this base address, so the tracking
                     // service is the one called.
-                    using var client = new RestClient(Helpers.Helper.BookingURL());
+                    using var client = new RestClient(Helper.BookingURL());
                     client.Authenticator = new HttpBasicAuthenticator("YOUR_USERNAME", "YOUR_PASSWORD");
 
                     var clientRequest = new RestRequest(Helper.TrackingURL(), Method.Post);
@@ -140,9 +139,7 @@ namespace Integration.Fornecedores.Correos2
 
                     Console.WriteLine(resp.Content.ToString());
 
-                    var Liststr = resp.Content.ToString();
-
-                    var desarializa = JsonConvert.DeserializeObject<Structures.ResponseSeguimientoEnvio>(resp.Content.ToString());
+                    var desarializa = JsonConvert.DeserializeObject<ResponseSeguimientoEnvio>(resp.Content.ToString());
                     List<Estado_Envios> objectList = desarializa.estadoEnvios;
                 }
                 catch (Exception ex)
